@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -51,6 +52,9 @@ public class Form1Tests : IDisposable
     }
 
     T Get<T>(string name) => (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+    // Řádky tabulky bez prázdného řádku pro nový záznam
+    List<DataGridViewRow> Rows() => Get<DataGridView>("dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
 
     void Start()
     {
@@ -111,7 +115,7 @@ public class Form1Tests : IDisposable
         Start();
         Drop(logPath);
 
-        var rows = Get<DataGridView>("dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+        var rows = Rows();
         Assert.Equal(new[] { Day(1), Day(2), Day(3) }, rows.Select(r => r.Cells[StringTable.GetString23()].Value));
         string[] columns = { StringTable.GetString26(), StringTable.GetString27(), StringTable.GetString28(), StringTable.GetString29() };
         Assert.Equal(new[] { 2.0, 8.0, 20.0, 21.5 }, columns.Select(c => double.Parse(rows[0].Cells[c].Value.ToString())));
@@ -144,7 +148,7 @@ public class Form1Tests : IDisposable
         Get<TextBox>("textBox2").Text = "30";
         typeof(Form1).GetMethod("NacistCsv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { logPath });
 
-        Assert.Equal(3, Get<DataGridView>("dataGridView1").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+        Assert.Equal(3, Rows().Count);
         Assert.Equal(System.Drawing.Color.Black, Get<Label>("label5").ForeColor);
         Assert.Equal(System.Drawing.Color.Black, Get<Label>("label12").ForeColor);
         Assert.Empty(Application.OpenForms.OfType<FormGraf>());
@@ -177,7 +181,7 @@ public class Form1Tests : IDisposable
         Get<TextBox>("textBox2").Text = "2.5";
 
         Assert.Equal(StringTable.GetString21(), Message(() => Drop(logPath)));
-        Assert.Equal(0, Get<DataGridView>("dataGridView1").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+        Assert.Empty(Rows());
         Assert.False(Get<Label>("label8").Visible);
     }
 
