@@ -181,13 +181,13 @@ namespace MR_Teplota_ve_skladech
             // Přeskoč první a poslední řádek (poslední někdy není úplně kompletní)
             foreach (string line in lines.Skip(1).Take(lines.Length - 2))
             {
-                // Each kept line needs at least four comma-separated fields. Field 0 is the time,
-                // fields 1 and 3 are the two temperatures, and field 2 is ignored.
+                // Field 0 is the time, fields 1 and 3 are the two temperatures, and field 2 is
+                // ignored.
                 var parts = line.Split(',');
                 // The time is parsed with the current culture, while the temperatures below use
-                // the invariant culture. A line whose time or temperatures don't parse is dropped
-                // silently.
-                if (DateTime.TryParse(parts[0], out DateTime time)) // čas je v prvním sloupci
+                // the invariant culture. A line with fewer than four fields, or whose time or
+                // temperatures don't parse, is dropped silently.
+                if (parts.Length > 3 && DateTime.TryParse(parts[0], out DateTime time)) // čas je v prvním sloupci
                  {
                     if (double.TryParse(parts[1], System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out double tempFrio) &&
                         double.TryParse(parts[3], System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out double tempKola))
@@ -196,6 +196,13 @@ namespace MR_Teplota_ve_skladech
                             allDates.Add(time.Date);
                     }
                 }
+            }
+
+            // Bez jediného platného řádku není co zobrazit
+            if (dt.Rows.Count == 0)
+            {
+                MessageBox.Show(StringTable.GetString111(), StringTable.GetString22(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
                 // Najdi nejnižší teplotu
@@ -319,9 +326,9 @@ namespace MR_Teplota_ve_skladech
         private void button2_Click(object sender, EventArgs e)
         {
             string dopis = textBox4.Text;
-            // SelectedItem is set at load, and the combo box offers no way to clear it, so a
-            // recipient is always present here.
-            string odberatel = comboBox1.SelectedItem.ToString();
+            // The combo box is editable, so the recipient is its text: a chosen item or one typed
+            // in.
+            string odberatel = comboBox1.Text;
 
             Generate_wordreport(odberatel, dopis);
         }
@@ -354,8 +361,8 @@ namespace MR_Teplota_ve_skladech
         private void Generate_wordreport(string odberatel, string dopis)
         {
 
-            //----- Převeď hodnotu max. teploty do int
-                int teplMax = Convert.ToInt32(textBox2.Text);
+            //----- Mez max. teploty, se kterou byl záznam načten (jako v tabulce a grafu)
+                int teplMax = tepl_max_int;
             //-----
 
 

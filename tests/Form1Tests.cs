@@ -28,6 +28,7 @@ public class Form1Tests : IDisposable
         "2026-12-01 16:00,8.0,41,21.5",
         "2026-12-02 08:00,8.1,40,19.0",
         "2026-12-02 16:00,1.5,40,22.0",
+        "2026-12-02 20:00,9.0",
         "nesmysl,x,y,z",
         "2026-12-03 08:00,4.0,40,20.0",
         "2026-12-03 12:00,3.0",
@@ -175,7 +176,7 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
-    public void LimitNotWholeNumber_ShowsErrorAndLoadsNothing()
+    public void LimitNotWholeNumberOrNoValidLine_ShowsErrorAndLoadsNothing()
     {
         Start();
         Get<TextBox>("textBox2").Text = "2.5";
@@ -183,6 +184,11 @@ public class Form1Tests : IDisposable
         Assert.Equal(StringTable.GetString21(), Message(() => Drop(logPath)));
         Assert.Empty(Rows());
         Assert.False(Get<Label>("label8").Visible);
+
+        Get<TextBox>("textBox2").Text = "8";
+        File.WriteAllLines(logPath, new[] { Log[0], Log[1].Substring(0, 20), Log[2] });
+        Assert.Equal(StringTable.GetString111(), Message(() => Drop(logPath)));
+        Assert.Empty(Rows());
     }
 
     [Fact]
@@ -219,15 +225,18 @@ public class Form1Tests : IDisposable
     {
         Start();
         Drop(logPath);
+        // Dopis barví podle mezí, se kterými byl záznam načten, a příjemce lze i napsat
+        Get<TextBox>("textBox2").Text = "10";
+        Get<ComboBox>("comboBox1").Text = "Lidl Žatec";
 
         Assert.StartsWith(StringTable.GetString58(), Message(() => Get<Button>("button2").PerformClick()));
 
         string letter = Assert.Single(Directory.GetFiles(letters));
-        Assert.EndsWith("_Nemocnice_Cesky_Krumlov.docx", letter);
+        Assert.EndsWith("_Lidl_Zatec.docx", letter);
         using (WordprocessingDocument doc = WordprocessingDocument.Open(letter, false))
         {
             Body body = doc.MainDocumentPart.Document.Body;
-            foreach (string text in new[] { "Nemocnice Český Krumlov", Get<Label>("label5").Text, Get<Label>("label12").Text, Get<Label>("label10").Text, Get<Label>("label8").Text, Get<TextBox>("textBox4").Text })
+            foreach (string text in new[] { "Lidl Žatec", Get<Label>("label5").Text, Get<Label>("label12").Text, Get<Label>("label10").Text, Get<Label>("label8").Text, Get<TextBox>("textBox4").Text })
                 Assert.Contains(text, body.InnerText);
             Assert.DoesNotContain(StringTable.GetString110(), body.InnerText);
 

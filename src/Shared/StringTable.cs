@@ -92,5 +92,6 @@ namespace Shared
         public static string GetString87() { return "Form1"; }
         public static string GetString88() { return "Teplota ve skladech"; }
         public static string GetString110() { return "[TABULKA]"; }
+        public static string GetString111() { return "Soubor neobsahuje žádný platný záznam teplot."; }
     }
 }
