@@ -576,8 +576,8 @@ namespace MR_Teplota_ve_skladech
 
         private void InitializeComponent()
         {
-            var Legenda_barevna_1 = new DataGridViewCellStyle();
-            var Legenda_barevna_2 = new DataGridViewCellStyle();
+            var dataGridViewCellStyle1 = new DataGridViewCellStyle();
+            var dataGridViewCellStyle2 = new DataGridViewCellStyle();
 
             var resources = new ComponentResourceManager(typeof(Form1));
             comboBox1 = new ComboBox();
@@ -660,23 +660,23 @@ namespace MR_Teplota_ve_skladech
                 | AnchorStyles.Left
                 | AnchorStyles.Right;
             dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            Legenda_barevna_1.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            Legenda_barevna_1.BackColor = SystemColors.Control;
-            Legenda_barevna_1.Font = new Font(StringTable.GetString60(), 7.8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
-            Legenda_barevna_1.ForeColor = SystemColors.WindowText;
-            Legenda_barevna_1.SelectionBackColor = SystemColors.Highlight;
-            Legenda_barevna_1.SelectionForeColor = SystemColors.HighlightText;
-            Legenda_barevna_1.WrapMode = DataGridViewTriState.True;
-            dataGridView1.ColumnHeadersDefaultCellStyle = Legenda_barevna_1;
+            dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle1.BackColor = SystemColors.Control;
+            dataGridViewCellStyle1.Font = new Font(StringTable.GetString60(), 7.8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+            dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
+            dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            Legenda_barevna_2.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            Legenda_barevna_2.BackColor = SystemColors.Window;
-            Legenda_barevna_2.Font = new Font(StringTable.GetString2(), 12F);
-            Legenda_barevna_2.ForeColor = SystemColors.ControlText;
-            Legenda_barevna_2.SelectionBackColor = SystemColors.Highlight;
-            Legenda_barevna_2.SelectionForeColor = SystemColors.HighlightText;
-            Legenda_barevna_2.WrapMode = DataGridViewTriState.False;
-            dataGridView1.DefaultCellStyle = Legenda_barevna_2;
+            dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle2.BackColor = SystemColors.Window;
+            dataGridViewCellStyle2.Font = new Font(StringTable.GetString2(), 12F);
+            dataGridViewCellStyle2.ForeColor = SystemColors.ControlText;
+            dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
+            dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
             dataGridView1.Location = new Point(1, 0);
             dataGridView1.Margin = new Padding(3, 2, 3, 2);
             dataGridView1.Name = StringTable.GetString68();
