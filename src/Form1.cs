@@ -213,7 +213,7 @@ namespace MR_Teplota_ve_skladech
 
             // On ties, the times shown are those of the first row in file order with that value,
             // because OrderBy is stable.
-            DateTime timeStudena = (DateTime)minStudena[StringTable.GetString23()];
+            DateTime timeMin = (DateTime)minStudena[StringTable.GetString23()];
                 DateTime timeMax = (DateTime)maxStudena[StringTable.GetString23()];
 
                 // Seskupí dny a najdi min a max pro každý den
@@ -304,7 +304,7 @@ namespace MR_Teplota_ve_skladech
             string toDate = allDates.Max().ToString(StringTable.GetString31(), CultureInfo.InvariantCulture);
 
             label8.Text = StringTable.GetString32() + fromDate + StringTable.GetString33() + toDate + StringTable.GetString34();
-            label5.Text = string.Format(StringTable.GetString35(), teplotyFrio.Min(), timeStudena);
+            label5.Text = string.Format(StringTable.GetString35(), teplotyFrio.Min(), timeMin);
             label12.Text = string.Format(StringTable.GetString36(), teplotyFrio.Max(), timeMax);
             // The second temperature is reported only as one overall range, not with the time of
             // its extremes.
@@ -315,7 +315,7 @@ namespace MR_Teplota_ve_skladech
             {
                 label8.Text = StringTable.GetString38() + fromDate + StringTable.GetString33() + toDate + StringTable.GetString39();
 
-                label5.Text = string.Format(StringTable.GetString40(), teplotyFrio.Min(), timeStudena);
+                label5.Text = string.Format(StringTable.GetString40(), teplotyFrio.Min(), timeMin);
                 label12.Text = string.Format(StringTable.GetString41(), teplotyFrio.Max(), timeMax);
                 label10.Text = string.Format(StringTable.GetString42(), teplotyKola.Min(), teplotyKola.Max());
             }
@@ -339,23 +339,23 @@ namespace MR_Teplota_ve_skladech
         {
             // FormD splits accented letters into a base letter and combining marks. Dropping the
             // NonSpacingMark characters and recomposing turns "č" into "c".
-            string backup = fileName.Normalize(NormalizationForm.FormD);
+            string decomposed = fileName.Normalize(NormalizationForm.FormD);
             StringBuilder sb = new StringBuilder();
 
-            foreach (char c in backup)
+            foreach (char c in decomposed)
             {
                 if (CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
                     sb.Append(c);
             }
 
-            string TempText = sb.ToString().Normalize(NormalizationForm.FormC).Replace(StringTable.GetString43(), StringTable.GetString44());
+            string cleanName = sb.ToString().Normalize(NormalizationForm.FormC).Replace(StringTable.GetString43(), StringTable.GetString44());
 
             // Every character that Path.GetInvalidFileNameChars reports is replaced, so the
             // recipient name can be used as part of the file name.
             foreach (char c in Path.GetInvalidFileNameChars())
-                TempText = TempText.Replace(c.ToString(), StringTable.GetString1());
+                cleanName = cleanName.Replace(c.ToString(), StringTable.GetString1());
 
-            return TempText;
+            return cleanName;
         }
 
         private void Generate_wordreport(string odberatel, string dopis)
