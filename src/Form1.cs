@@ -361,11 +361,6 @@ namespace MR_Teplota_ve_skladech
         private void Generate_wordreport(string odberatel, string dopis)
         {
 
-            //----- Mez max. teploty, se kterou byl záznam načten (jako v tabulce a grafu)
-                int teplMax = tepl_max_int;
-            //-----
-
-
             if (dataTable == null || dataTable.Rows.Count == 0)
                 {
                     MessageBox.Show(StringTable.GetString45());
@@ -394,20 +389,14 @@ namespace MR_Teplota_ve_skladech
                 // Otevření kopie pro zápis
                 using (WordprocessingDocument doc = WordprocessingDocument.Open(outputPath, true))
                 {
-                    // The summary text is taken from the labels as they are now. The letter
-                    // therefore carries the last loaded file and the alternative wording for the
-                    // second warehouse keeper.
-                    string temp = label5.Text;
-                    string temp2 = label12.Text;
-                    string temp3 = label10.Text;
-                    string temp4 = label8.Text;
-                    string temp5 = textBox4.Text;
-
                     // Tělo dokumentu
                     Body body = doc.MainDocumentPart.Document.Body;
 
 
                     // Nahrazení zástupných textů v dopise
+                    // The summary text is taken from the labels as they are now. The letter
+                    // therefore carries the last loaded file and the alternative wording for the
+                    // second warehouse keeper.
                     foreach (var text in body.Descendants<Text>())
                     {
                         if (text.Text.Contains(StringTable.GetString50()))
@@ -416,23 +405,23 @@ namespace MR_Teplota_ve_skladech
                         }
                         if (text.Text.Contains(StringTable.GetString51()))
                         {
-                            text.Text = text.Text.Replace(StringTable.GetString51(), temp);
+                            text.Text = text.Text.Replace(StringTable.GetString51(), label5.Text);
                         }
                         if (text.Text.Contains(StringTable.GetString52()))
                         {
-                            text.Text = text.Text.Replace(StringTable.GetString52(), temp2);
+                            text.Text = text.Text.Replace(StringTable.GetString52(), label12.Text);
                         }
                         if (text.Text.Contains(StringTable.GetString53()))
                         {
-                            text.Text = text.Text.Replace(StringTable.GetString53(), temp3);
+                            text.Text = text.Text.Replace(StringTable.GetString53(), label10.Text);
                         }
                         if (text.Text.Contains(StringTable.GetString54()))
                         {
-                            text.Text = text.Text.Replace(StringTable.GetString54(), temp4);
+                            text.Text = text.Text.Replace(StringTable.GetString54(), label8.Text);
                         }
                         if (text.Text.Contains(StringTable.GetString55()))
                         {
-                            text.Text = text.Text.Replace(StringTable.GetString55(), temp5);
+                            text.Text = text.Text.Replace(StringTable.GetString55(), textBox4.Text);
                         }
                     }
 
@@ -517,7 +506,7 @@ namespace MR_Teplota_ve_skladech
 
                                 // === Obarvení teplot mimo povolený rozsah
 
-                                if (dataTable.Columns[i].ColumnName == StringTable.GetString27() && double.TryParse(text, out double max) && max > teplMax)
+                                if (dataTable.Columns[i].ColumnName == StringTable.GetString27() && double.TryParse(text, out double max) && max > tepl_max_int)
                                 {
                                     runProps.Append(new Color() { Val = StringTable.GetString57() }); // červená
                                     runProps.Append(new Bold());
