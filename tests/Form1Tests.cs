@@ -138,7 +138,7 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
-    public void Button1Load_WithinLimits_LeavesAllBlackAndOpensNoChart()
+    public void ReloadWithinLimits_ResetsRedAndOpensNoChart()
     {
         Start();
         Drop(logPath);
